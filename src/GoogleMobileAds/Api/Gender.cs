@@ -1,0 +1,11 @@
+namespace GoogleMobileAds.Api
+{
+    public enum Gender {
+        /// <summary>
+        /// Unknown is 0, the default for an unset gender.
+        /// </summary>
+        Unknown = 0,
+        Male = 1,
+        Female = 2,
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class HealthLook : MonoBehaviour {
+	public float yOffset = 0, sizeOffset = 0;
+	private Camera mainCamera;
+	float camX;
+	// Use this for initialization
+	void Start () {
+		mainCamera = GameObject.Find("MainCamera").camera;
+		camX = mainCamera.transform.localEulerAngles.y;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	float turn = mainCamera.transform.localEulerAngles.y - camX;
+	// Billboard that faces the main camera and grows with distance so it keeps a steady on-screen
+	// size.
+	transform.LookAt(mainCamera.transform);
+	float size = sizeOffset;
+	float distance = (transform.position - mainCamera.transform.position).magnitude;
+	// sizeOffset is the divisor, so it must be nonzero.
+	transform.localScale = new Vector3(distance/ size, distance/ size, distance / size);
+	// Height follows the root's first child plus yOffset.
+	float localY = transform.root.GetChild (0).localPosition.y + yOffset;
+	
+	transform.localPosition = new Vector3(transform.localPosition.x, localY, transform.localPosition.z);
+	}
+}
