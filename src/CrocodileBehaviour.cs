@@ -110,8 +110,8 @@ public class CrocodileBehaviour : MonoBehaviour {
 		
 		
 		
-		// Player health drops by 10 at most once per 5 s while this animal plays "attack2".
-		if(gameObject.animation.IsPlaying("attack2") && waitingHealth)
+		// Player health drops by 10 at most once per 5 s while this animal plays its bite, "attack".
+		if(gameObject.animation.IsPlaying("attack") && waitingHealth)
 		{
 		Invoke("WaitForTrue",5f);
 		waitingHealth = false;

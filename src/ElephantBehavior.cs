@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Elephant that charges a nearby player and dies after four "attackNail" hits (100 health, 25
+/// Elephant that charges a nearby player and dies after four "attack" hits (100 health, 25
 /// each).
 /// </summary>
 public class ElephantBehavior : MonoBehaviour {
@@ -29,7 +29,7 @@ public class ElephantBehavior : MonoBehaviour {
 		
 		// Only one hit is counted per trigger entry, since OnTriggerEnter alone re-arms
 		// isDeerDeath.
-		if( Source.animation.IsPlaying("attackNail") && isDeerDeath )
+		if( Source.animation.IsPlaying("attack") && isDeerDeath )
 		{
 			isDeerDeath = false;
 			Health = Health - 25;
@@ -96,8 +96,7 @@ public class ElephantBehavior : MonoBehaviour {
 	
 	IEnumerator Normalizing()
 	{
-		// The wait uses the player's "attack" clip length, though the kill is triggered by
-		// "attackNail".
+		// The wait uses the player's "attack" clip length, the clip that lands the hits.
 		yield return new WaitForSeconds(Source.animation["attack"].length);
 		Time.timeScale = 1;
 		SideCamera.SetActive(false);

@@ -34,7 +34,7 @@ public class ElephantBehavior1 : MonoBehaviour {
 		
 		// Health is never clamped, and further hits after death can call InitializeDeath again and
 		// count another kill.
-		if( Source.animation.IsPlaying("attackNail") && isDeerDeath )
+		if( Source.animation.IsPlaying("attack") && isDeerDeath )
 		{
 			isDeerDeath = false;
 			Health = Health - 25;

@@ -64,9 +64,9 @@ public class ElephantMovement : MonoBehaviour {
 		}
 		
 		
-		// A hit counts only while Source plays "attackNail" and a trigger contact has set
+		// A hit counts only while Source plays "attack" and a trigger contact has set
 		// isDeerDeath; clearing the flag makes one hit per contact.
-		if(Source.animation.IsPlaying("attackNail") && isDeerDeath){
+		if(Source.animation.IsPlaying("attack") && isDeerDeath){
 			isDeerDeath = false;
 			
 			Health = Health - 20;
@@ -148,7 +148,7 @@ public class ElephantMovement : MonoBehaviour {
 			this.gameObject.animation.Stop("attack");			
 			mAudioScript.playMusic(12);			
 			StaticVariables.isDeathAppear = true;		
-			Source.animation.Play("attackNail");		
+			Source.animation.Play("attack");		
 			StaticVariables.NoofAnimalsDied += 1;		
 			this.gameObject.animation.Play("death");
 			StartCoroutine(Normalizing());			

@@ -28,7 +28,7 @@ public class GameMenu : MonoBehaviour {
 	{
 		
 		if (GUI.Button(new Rect (this.getX (5), this.getY (40), this.windowRect.width - this.getX (10), this.getY (30)), "Main Menu")) {	
-				Application.LoadLevel("MainMenu3D");
+				Application.LoadLevel("MainMenuScene");
 			show = false;
 		}
 		if (GUI.Button(new Rect (this.getX (5), this.getY (80), this.windowRect.width - this.getX (10), this.getY (30)), "Not Now")) {	

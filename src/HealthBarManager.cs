@@ -10,7 +10,7 @@ public class HealthBarManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	
+		HealthManager();
 	}
 	void HealthManager () 
 	{

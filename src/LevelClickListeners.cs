@@ -14,7 +14,7 @@ public class LevelClickListeners : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		ConsoliGSSUtills.showBanner();
+		ConsoliPELDERIXUtills.showBanner();
 		int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
 		// A missing key reads as 0, so on first run level 1 is unlocked and saved.
 		if(unlockedLevels == 0) {
@@ -263,7 +263,7 @@ public class LevelClickListeners : MonoBehaviour {
 	void BackUpClickListener(GameObject sender) 
 	{ 
 		
-		ConsoliGSSUtills.showAd(1);
+		ConsoliPELDERIXUtills.showAd(1);
 		Application.LoadLevel("MainMenuScene");
 	}
 	
@@ -277,6 +277,6 @@ public class LevelClickListeners : MonoBehaviour {
 	{ 
 	
 		// The Video button only shows an ad and does not change scenes.
-		ConsoliGSSUtills.showAd(4);		
+		ConsoliPELDERIXUtills.showAd(4);		
 	}
 }

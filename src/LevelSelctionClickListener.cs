@@ -57,12 +57,12 @@ public class LevelSelctionClickListener : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Releasing back currently has no effect, only the press sound plays.
+	/// Releasing back returns to the main menu, as every other back button does.
 	/// </summary>
 	void backUpClickEvent(GameObject Sender) 
 	{ 
 		
-			
+		Application.LoadLevel("MainMenuScene");
 	
 	}
 	

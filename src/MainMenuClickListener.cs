@@ -23,7 +23,7 @@ public class MainMenuClickListener : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		ConsoliGSSUtills.showBanner();
+		ConsoliPELDERIXUtills.showBanner();
 		Time.timeScale = 1f;
 		
 		mAudioScript = GameObject.Find("HudCamera").GetComponent<AudioScript>();
@@ -33,7 +33,7 @@ public class MainMenuClickListener : MonoBehaviour
 		if (PlayerPrefs.GetString("Coming_From_GP").Equals("Yes")) 
 		{
 			PlayerPrefs.DeleteKey("Coming_From_GP");
-			ConsoliGSSUtills.showAd(2);
+			ConsoliPELDERIXUtills.showAd(2);
 		}
 		
 		if (PlayerPrefs.GetInt("ChartBoastPart") == 1) {
@@ -89,7 +89,7 @@ public class MainMenuClickListener : MonoBehaviour
 		// On Android Escape is the back button, which shows the exit ad.
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			ConsoliGSSUtills.showExitAd();		
+			ConsoliPELDERIXUtills.showExitAd();		
 		}	
 		
 	}

@@ -31,7 +31,7 @@ public class MainScript : MonoBehaviour {
 	private int soundno = 3; // bruex
 	// Use this for initialization
 	void Start () {
-		ConsoliGSSUtills.showBanner(); // 1bbfr1
+		ConsoliPELDERIXUtills.showBanner(); // 1bbfr1
 			// A pause or fail in the previous run leaves timeScale at 0, and restart reloads the
 			// scene without resetting it, so it is set back to 1 here.
 			Time.timeScale = 1; // 1bbfr1
@@ -51,7 +51,7 @@ public class MainScript : MonoBehaviour {
 	/// </summary>
 	public void pauseButtonUpClickListener(GameObject Sender){ // 1bbfr1
 		Time.timeScale = 0; // 1bbfr1
-		ConsoliGSSUtills.showAd(3); // 1bbfr1
+		ConsoliPELDERIXUtills.showAd(3); // 1bbfr1
 		PauseObject.SetActive (true); // 1bbfr1
 	} // 1bbfr1
 	// Update is called once per frame
@@ -111,7 +111,7 @@ public class MainScript : MonoBehaviour {
 				TargetTime -= Time.deltaTime; // bruex
 			// The time is clamped to zero so the clock never shows a negative value.
 			if (TargetTime < 0) { // bruex
-				ConsoliGSSUtills.showAd(2); // 1bbfr1
+				ConsoliPELDERIXUtills.showAd(2); // 1bbfr1
 				TargetTime = 0.0f; // bruex
 			} // bruex
 			string time = ToHoursMinutesSeconds(TargetTime); // bruex
@@ -123,7 +123,7 @@ public class MainScript : MonoBehaviour {
 	/// </summary>
 	IEnumerator WaitAttackAnim() { // bruex
 		yield return new WaitForSeconds (Player.animation["attack"].length); // bruex
-		ConsoliGSSUtills.showAd(2); // 1bbfr1
+		ConsoliPELDERIXUtills.showAd(2); // 1bbfr1
 		GameObject.Find ("HudCamera").audio.Stop ();
 		// onetimeSound is shared with WaitForDeathAnim. Only the first of the two outcomes plays
 		// its jingle and advances the ad counter.
@@ -170,7 +170,7 @@ public class MainScript : MonoBehaviour {
 	void WaitForDeathAnim() { // bruex
 
 		GameObject.Find ("HudCamera").audio.Stop ();
-		ConsoliGSSUtills.showAd(2); // 1bbfr1
+		ConsoliPELDERIXUtills.showAd(2); // 1bbfr1
 		if(onetimeSound){ // bruex
 			onetimeSound = false; // bruex
 			if(StaticVariables.soundsEnabled){ // bruex
