@@ -27,7 +27,7 @@ public static class Host
 			case "put/5": Named(w[1], false).transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4])); break;
 			case "send/3": Named(w[1], false).SendMessage(w[2]); break;
 			case "show/2": Show(Named(w[1], false)); break;
-			case "prefs/1": foreach (var pref in PlayerPrefs.All) Console.WriteLine(pref.Key + " = " + pref.Value); break;
+			case "prefs/1": foreach (var pref in Engine.Prefs) Console.WriteLine(pref.Key + " = " + pref.Value); break;
 			case "prefs/3":
 				if (int.TryParse(w[2], out int value)) PlayerPrefs.SetInt(w[1], value);
 				else PlayerPrefs.SetString(w[1], w[2]);

@@ -33,7 +33,7 @@ public static class Program
 		Console.SetOut(log);
 		bool more;
 		try { more = action(); }
-		catch (Exception e) { log.WriteLine(e.ToString()); more = true; }
+		catch (Exception e) { log.WriteLine("error: " + e.Message); more = true; }
 		finally { Console.SetOut(console); }
 		List<string> lines = new List<string>();
 		Dictionary<string, int> counts = new Dictionary<string, int>();

@@ -84,8 +84,9 @@ public class AnimalTests
 		Assert.Equal(0.8f, Get("WildElephantRed").transform.localScale.x, 2);
 		Hit("WildElephant", 3);
 		Assert.Equal(0, StaticVariables.NoofAnimalsDied);
-		Hit("WildElephant");
+		Do("put WildElephant 0 0 2", "wait 0.1", "click AttackButton", "wait 0.1");
 		Assert.Equal(1, StaticVariables.NoofAnimalsDied);
+		Assert.Equal("attack", Clip("Player"));
 		Assert.Contains("[vibrate]", Log);
 		Assert.Equal(0, Get("WildElephantRed").transform.localScale.x, 2);
 	}

@@ -38,6 +38,11 @@ namespace UnityEngine
 		public static IList<GameObject> Objects { get { return objects.AsReadOnly(); } }
 
 		/// <summary>
+		/// The saved settings, by key.
+		/// </summary>
+		public static IDictionary<string, object> Prefs { get { return PlayerPrefs.values; } }
+
+		/// <summary>
 		/// Adds a scene in build order; its builder creates the objects and sets their fields.
 		/// </summary>
 		public static void Register(string scene, Action build)
@@ -255,13 +260,13 @@ namespace UnityEngine
 			List<KeyValuePair<Collider, Collider>> before = contacts;
 			contacts = now;
 			foreach (KeyValuePair<Collider, Collider> pair in now)
-				Touch(pair, before.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
+				Contact(pair, before.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
 			foreach (KeyValuePair<Collider, Collider> pair in before)
 				if (!now.Contains(pair) && pair.Key && pair.Value && pair.Key.gameObject.activeInHierarchy && pair.Value.gameObject.activeInHierarchy)
-					Touch(pair, "OnTriggerExit");
+					Contact(pair, "OnTriggerExit");
 		}
 
-		static void Touch(KeyValuePair<Collider, Collider> pair, string message)
+		static void Contact(KeyValuePair<Collider, Collider> pair, string message)
 		{
 			foreach (MonoBehaviour b in pair.Key.gameObject.GetComponents<MonoBehaviour>())
 				if (Live(b)) Call(b, message, pair.Value);
@@ -349,7 +354,6 @@ namespace UnityEngine
 	{
 		internal static readonly SortedDictionary<string, object> values = new SortedDictionary<string, object>();
 
-		public static IDictionary<string, object> All { get { return values; } }
 		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string s ? s : ""; }
