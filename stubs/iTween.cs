@@ -81,7 +81,7 @@ public class iTween : MonoBehaviour
 		foreach (iTween old in target.GetComponents<iTween>())
 		{
 			if (old.kind != kind || old.stopped) continue;
-			if (path == null && old.value.ToString() == value.ToString() && old.duration == time) return;
+			if (path == null && (old.value - value).sqrMagnitude == 0 && old.duration == time) return;
 			old.stopped = true;
 			Destroy(old);
 		}
