@@ -4,8 +4,6 @@ using static Play;
 
 public class AnimalTests
 {
-	static Vector3 Position(string name) { return Get(name).transform.position; }
-
 	/// <summary>
 	/// One attack on the animal while it touches the player, then it is put out of reach until
 	/// the attack is over, so each call lands exactly one hit.

@@ -6,11 +6,6 @@ public class HudTests
 {
 	static AudioScript Audio { get { return Get("HudCamera").GetComponent<AudioScript>(); } }
 
-	static bool Playing(string clip)
-	{
-		return Get("HudCamera").GetComponents<AudioSource>().Find(s => s.clip.name == clip).isPlaying;
-	}
-
 	[Fact]
 	public void AudioScriptPlaysEachCodeOnceWhileItSounds()
 	{
@@ -27,7 +22,7 @@ public class HudTests
 		Audio.playMusic(-1);
 		Assert.Contains("[sound] bgMusic", Log);
 		Audio.playMusic(-2);
-		Assert.True(Playing("bgMusic"));
+		Assert.True(Sounding("bgMusic"));
 	}
 
 	[Fact]
@@ -35,16 +30,16 @@ public class HudTests
 	{
 		Start("Level1");
 		Do("wait 0.1");
-		Assert.True(Playing("cubMove"));
+		Assert.True(Sounding("cubMove"));
 		StaticVariables.soundsEnabled = false;
 		ClearLog();
 		Audio.playMusic(0);
 		Audio.playButtonClickSound();
 		Audio.playMusic(-2);
 		Assert.Equal("", Log);
-		Assert.False(Playing("bgMusic"));
+		Assert.False(Sounding("bgMusic"));
 		Audio.stopWalkingSound();
-		Assert.False(Playing("cubMove"));
+		Assert.False(Sounding("cubMove"));
 		Do("click 10 10");
 		Assert.DoesNotContain("[sound]", Log);
 	}

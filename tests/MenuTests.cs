@@ -32,18 +32,13 @@ public class MenuTests
 		Do("click sound");
 		Assert.False(StaticVariables.soundsEnabled);
 		Assert.Equal("MUSICOFF", Get("sound").GetComponent<SpriteRenderer>().sprite.name);
-		Assert.False(Music().isPlaying);
+		Assert.False(Sounding("bgMusic"));
 		Do("click sound");
 		Assert.True(StaticVariables.soundsEnabled);
 		Assert.Equal("music", Get("sound").GetComponent<SpriteRenderer>().sprite.name);
-		Assert.True(Music().isPlaying);
+		Assert.True(Sounding("bgMusic"));
 		Do("click setting");
 		Assert.False(Active("sound"));
-	}
-
-	static AudioSource Music()
-	{
-		return Get("HudCamera").GetComponents<AudioSource>().Find(s => s.clip.name == "bgMusic");
 	}
 
 	[Fact]

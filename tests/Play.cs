@@ -63,5 +63,15 @@ public static class Play
 
 	public static string Clip(string name) { return Engine.PlayingClip(Get(name).animation); }
 
+	public static Vector3 Position(string name) { return Get(name).transform.position; }
+
+	/// <summary>
+	/// Whether the HUD camera's source for that clip is sounding.
+	/// </summary>
+	public static bool Sounding(string clip)
+	{
+		return Get("HudCamera").GetComponents<AudioSource>().Find(s => s.clip.name == clip).isPlaying;
+	}
+
 	public static string Scene { get { return Application.loadedLevelName; } }
 }

@@ -4,8 +4,6 @@ using static Play;
 
 public class PlayerTests
 {
-	static Vector3 Position(string name) { return Get(name).transform.position; }
-
 	[Fact]
 	public void CubIntroShowsTheCubThenRoarsAndHandsOverToTheFollowCamera()
 	{
