@@ -43,7 +43,6 @@ public static class Scenes
 		GameObject hud = Make("HudCamera", new Vector3(0, 100, -10));
 		hud.tag = "HUDCamera";
 		hud.AddComponent<Camera>();
-		hud.AddComponent<AudioSource>().clip = Clip("hudMusic", 60);
 		AudioScript audio = hud.AddComponent<AudioScript>();
 		audio.AnimalDeathClip = Clip("animalDeath");
 		audio.WildDeathClip = Clip("wildDeath");

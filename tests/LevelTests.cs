@@ -86,6 +86,7 @@ public class LevelTests
 		Do("wait 1");
 		Assert.True(Active("LevelComplete"));
 		Assert.Contains("[sound] LevelSuccess", Log);
+		Assert.False(Sounding("bgMusic"));
 		Assert.Contains("Applovin Interstitial", Log);
 		Assert.Equal(1, PlayerPrefs.GetInt("Ads"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ChartBoastPart"));
@@ -133,6 +134,7 @@ public class LevelTests
 		Assert.True(Active("LevelFailed"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("[sound] LevelFail", Log);
+		Assert.False(Sounding("bgMusic"));
 		Assert.Contains("[sound] initialSound", Log);
 		Assert.DoesNotContain("[sound] lionDeath", Log);
 		Assert.NotEqual("die", Clip("Player"));
