@@ -56,6 +56,8 @@ public static class Scenes
 		audio.CameraMoveClip = Clip("cameraMove");
 		audio.AnimalSoundClip = Clip("animalSound");
 		audio.InitialSoundClip = Clip("initialSound", 2);
+		audio.crashClip1 = Clip("crash1");
+		audio.crashClip2 = Clip("crash2");
 		return hud;
 	}
 

@@ -76,6 +76,8 @@ public class AttackButtonScript : MonoBehaviour
             mAudioScript.playMusic(3);
             Invoke("EatingSound", 1.5f);
             Player.animation.Play("attack");
+			// An earlier attack's restore must not cut this one short.
+			StopAllCoroutines ();
 			StartCoroutine (Normalizing ());
         }
 
@@ -154,6 +156,7 @@ public class AttackButtonScript : MonoBehaviour
                 MainCamera.SetActive(false);
                 Bars.SetActive(false);
                 Player.animation.Play("attack");
+				StopAllCoroutines ();
 				StartCoroutine (Normalizing ());
             }
 

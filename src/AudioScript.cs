@@ -12,6 +12,7 @@ public class AudioScript : MonoBehaviour
 
     AudioSource AnimalDeathSource, WildDeathSource, bgMusicAudioSource, LionDeathSource, LionAttackSource, LionEatingSource,
       buttonClickSource, cubMoveSource, LionRoaringSource, CameraMoveSource, InitialSoundSource;
+	public AudioClip crashClip1, crashClip2;
 	AudioSource crashSource1,crashSource2;
 
     AudioSource AnimalSoundSource;
@@ -57,6 +58,8 @@ public class AudioScript : MonoBehaviour
         LionRoaringSource = getAudioSource(LionRoaringClip, false, false, 1.0f);
         CameraMoveSource = getAudioSource(CameraMoveClip, true, true, 1.0f);
         AnimalSoundSource = getAudioSource(AnimalSoundClip, false, false, 0.5f);
+        crashSource1 = getAudioSource(crashClip1, false, false, 0.5f);
+        crashSource2 = getAudioSource(crashClip2, false, false, 0.5f);
 
         buttonClickSource = getAudioSource(buttonClick, false, false, 0.1f);
 

@@ -14,6 +14,7 @@ public class DialogButton : MonoBehaviour {
 	public Sprite texture2;
 	
 	bool isTouchDown;
+	int fingerId;
 	private bool isActive = true;
 	public float offsetX = 0.5f;
 	public float offsetY = 0.5f;
@@ -127,6 +128,7 @@ public class DialogButton : MonoBehaviour {
 								selected = transform;
 								
 								isTouchDown = true;
+								fingerId = touch.fingerId;
 								
 								if(!disabled)
 								{
@@ -151,8 +153,8 @@ public class DialogButton : MonoBehaviour {
 					}
 					else if( touch.phase == TouchPhase.Ended ){
 
-						// Any touch ending releases the button, whichever finger pressed it.
-						if(isTouchDown){
+						// Only the end of the finger that pressed the button releases it.
+						if(isTouchDown && touch.fingerId == fingerId){
 							isTouchDown = false;
 							
 							if(!disabled)

@@ -28,8 +28,8 @@ public class ElephantBehavior : MonoBehaviour {
 		float dist = Vector3.Distance(Source.transform.position, gameObject.transform.position);
 		
 		// Only one hit is counted per trigger entry, since OnTriggerEnter alone re-arms
-		// isDeerDeath.
-		if( Source.animation.IsPlaying("attack") && isDeerDeath )
+		// isDeerDeath. Health stays at 0 after death, so a dead elephant takes no more hits.
+		if( Source.animation.IsPlaying("attack") && isDeerDeath && Health > 0 )
 		{
 			isDeerDeath = false;
 			Health = Health - 25;
@@ -42,9 +42,9 @@ public class ElephantBehavior : MonoBehaviour {
 			}
 		}
 		
-		// Within 8 units it turns toward the player and restarts the tusk combo every frame, even
-		// after death.
-		if( dist < 8)
+		// Within 8 units it turns toward the player and restarts the tusk combo every frame, until
+		// it dies.
+		if( dist < 8 && Health > 0)
 		{
 			iTween.LookTo(gameObject,Source.transform.position,2f);
 			gameObject.animation.Play("TuskComboAttack");	

@@ -32,9 +32,9 @@ public class ElephantBehavior1 : MonoBehaviour {
 	{
 		float dist = Vector3.Distance(Source.transform.position, gameObject.transform.position);
 		
-		// Health is never clamped, and further hits after death can call InitializeDeath again and
-		// count another kill.
-		if( Source.animation.IsPlaying("attack") && isDeerDeath )
+		// Health is never clamped, so DeathTrue keeps further hits after death from calling
+		// InitializeDeath again and counting another kill.
+		if( Source.animation.IsPlaying("attack") && isDeerDeath && !DeathTrue )
 		{
 			isDeerDeath = false;
 			Health = Health - 25;

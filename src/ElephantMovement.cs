@@ -40,8 +40,8 @@ public class ElephantMovement : MonoBehaviour {
 			isDeerRun = true;		
 		}
 		// Runs every frame while in range, so isBite is what limits the bite sound and animation
-		// to one per cooldown.
-		if(mDistance <= 10 && isBite){
+		// to one per cooldown; a dead elephant no longer bites.
+		if(mDistance <= 10 && isBite && !DeathTrue){
 			print("Come here");
 			isBite = false;			
 			mAudioScript.playMusic(1);	
@@ -53,10 +53,11 @@ public class ElephantMovement : MonoBehaviour {
 			Invoke("BiteAgain",4);		
 		
 		}
-		if(isDeerRun){
+		if(isDeerRun && !DeathTrue){
 			this.GetComponent<NavMeshAgent>().destination = EnemyHuntPos.position;
 			
-			if(!nowalk){
+			// The run clip waits for a bite's attack clip to end, so the bite shows and drains health.
+			if(!nowalk && !this.gameObject.animation.IsPlaying("attack")){
 				this.gameObject.animation.Play("run");
 			}
 			
@@ -151,6 +152,7 @@ public class ElephantMovement : MonoBehaviour {
 			Source.animation.Play("attack");		
 			StaticVariables.NoofAnimalsDied += 1;		
 			this.gameObject.animation.Play("death");
+			this.GetComponent<NavMeshAgent>().enabled = false;
 			StartCoroutine(Normalizing());			
 			// The object is destroyed after 5 seconds, which also stops any pending Invoke on it.
 			Destroy(this.gameObject, 5);

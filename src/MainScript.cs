@@ -78,8 +78,8 @@ public class MainScript : MonoBehaviour {
 
 		} // bruex
 		// Win means still alive, kills at or above the DeerDied target, and time left. TimePause
-		// then stops the countdown.
-		if (StaticVariables.mHealth > 0 && DeerDied <= StaticVariables.NoofAnimalsDied && TargetTime>0) { // bruex
+		// then stops the countdown, and keeps the win from being handled again on later frames.
+		if (StaticVariables.mHealth > 0 && DeerDied <= StaticVariables.NoofAnimalsDied && TargetTime>0 && !TimePause) { // bruex
 			TimePause = true; // bruex
 			int SelectedLevel2 = PlayerPrefs.GetInt ("SelectedLevel")+1;
 			int UnlockedLevel2 = PlayerPrefs.GetInt ("UnlockedLevels");

@@ -20,10 +20,11 @@ public class PlayerJoyStick : MonoBehaviour {
 	string[] AnimationClipsIdle ; // yn87e
 	string[] AnimationClipsWalk ; // yn87e
 	/// <summary>
-	/// This is an index into Input touches, not a finger id. A value of -1 means no touch is
-	/// tracked.
+	/// This is an index into Input touches, found again each frame from fingerId, as the index
+	/// shifts when another finger lifts. A value of -1 means no touch is tracked.
 	/// </summary>
 	int touchToWatch = -1; // yn87e
+	int fingerId = -1;
 	int animIndex = 2; // yn87e
 	private AudioScript mAudioScript; // yn87e
 	public bool isWallAppear = false; // yn87e
@@ -47,6 +48,7 @@ public class PlayerJoyStick : MonoBehaviour {
 						if(guiTexture.HitTest(Input.GetTouch(i).position)){ // yn87e
 							isJoyStickTouched = true; // yn87e
 							touchToWatch = i; // yn87e
+							fingerId = Input.GetTouch(i).fingerId;
 							break; // yn87e
 						} // yn87e
 					} // yn87e
@@ -58,10 +60,14 @@ public class PlayerJoyStick : MonoBehaviour {
 				runIdleAnim(); // yn87e
 				print ("JoystickTouch"); // yn87e
 			} // yn87e
+			if(isJoyStickTouched){
+				touchToWatch = -1;
+				for(int i = 0 ; i < Input.touchCount ; i++) if(Input.GetTouch(i).fingerId == fingerId) touchToWatch = i;
+			}
 			if(isJoyStickTouched&&Input.touchCount>0){ // yn87e
-				// The stick follows only while the first touch stays in the left quarter of the
-				// screen. Otherwise it snaps back and the player idles.
-				if(Input.GetTouch(0).position.x<Screen.width/4){ // yn87e
+				// The stick follows only while its own touch is down and stays in the left quarter of
+				// the screen. Otherwise it snaps back and the player idles.
+				if(touchToWatch != -1 && Input.GetTouch(touchToWatch).position.x<Screen.width/4){ // yn87e
 					joyTrans.position = moveJoyStick(); // yn87e
 					moveHorseWithRotation(); // yn87e
 				}else{ // yn87e

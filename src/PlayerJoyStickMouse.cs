@@ -71,8 +71,10 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			runIdleAnim(); // rnm7p
 		} // qqbys
 		if(isJoyStickTouched){ // rnm7p
-			// The left-quarter test reads Input.mousePosition on every platform.
-			if(Input.mousePosition.x<Screen.width/4){ // rnm7p
+			// The left-quarter test reads the tracked touch on phones, as moveJoyStick does, and the
+			// mouse elsewhere.
+			Vector3 pointer = (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) ? TouchPosition : Input.mousePosition;
+			if(pointer.x<Screen.width/4){ // rnm7p
 				joyTrans.position = moveJoyStick(); // rnm7p
 				moveHorseWithRotation(); // rnm7p
 			}else{ // q6i4p

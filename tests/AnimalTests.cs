@@ -14,6 +14,15 @@ public class AnimalTests
 			Do("put " + animal + " 0 0 2", "wait 0.1", "click AttackButton", "wait 1", "put " + animal + " 40 0 40", "wait 3.5");
 	}
 
+	/// <summary>
+	/// Skips the killing attack, then touches the dead animal again and attacks: no second kill.
+	/// </summary>
+	static void AttackAgainAfterDeath(string animal)
+	{
+		Do("click Skip", "put " + animal + " 40 0 40", "wait 0.1", "put " + animal + " 0 0 2", "wait 0.1", "key space", "wait 0.1");
+		Assert.Equal(1, StaticVariables.NoofAnimalsDied);
+	}
+
 	[Fact]
 	public void DeerFleesFromANearPlayerAndDiesToAnAttack()
 	{
@@ -78,6 +87,7 @@ public class AnimalTests
 		Assert.Equal("run", Clip("WildElephant"));
 		Do("wait 3");
 		Assert.True(Position("WildElephant").z < 8);
+		Assert.Equal(90, StaticVariables.mHealth, 0);
 		Hit("WildElephant");
 		Assert.Equal(0.8f, Get("WildElephantRed").transform.localScale.x, 2);
 		Hit("WildElephant", 3);
@@ -102,6 +112,9 @@ public class AnimalTests
 		Assert.Equal(1, StaticVariables.NoofAnimalsDied);
 		Assert.NotNull(Get("Blood(Clone)"));
 		Assert.Contains("[vibrate]", Log);
+		Do("wait 0.1");
+		Assert.Equal("death", Clip("Elephant"));
+		AttackAgainAfterDeath("Elephant");
 		Do("wait 4");
 		Assert.Null(Get("Blood(Clone)"));
 	}
@@ -118,6 +131,7 @@ public class AnimalTests
 		Do("put BigElephant 0 0 2", "wait 0.1", "click AttackButton");
 		Assert.Equal(1, StaticVariables.NoofAnimalsDied);
 		Assert.Equal("death", Clip("BigElephant"));
+		AttackAgainAfterDeath("BigElephant");
 	}
 
 	[Fact]

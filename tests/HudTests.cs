@@ -16,9 +16,12 @@ public class HudTests
 		Audio.playMusic(0);
 		Audio.playMusic(11);
 		Audio.playMusic(12);
+		Audio.playMusic(10);
+		Audio.playMusic(10);
+		Audio.playMusic(15);
 		Audio.playButtonClickSound();
 		Audio.playButtonClickSound();
-		Assert.Equal("[sound] animalDeath\n[sound] wildDeath\n[sound] buttonClick\n[sound] buttonClick\n", Log.Replace("\r", ""));
+		Assert.Equal("[sound] animalDeath\n[sound] wildDeath\n[sound] crash1\n[sound] crash2\n[sound] buttonClick\n[sound] buttonClick\n", Log.Replace("\r", ""));
 		Audio.playMusic(-1);
 		Assert.Contains("[sound] bgMusic", Log);
 		Audio.playMusic(-2);
@@ -90,8 +93,17 @@ public class HudTests
 		Assert.Equal("MainMenuScene", Scene);
 		Assert.DoesNotContain("[sound] buttonClick", Log);
 		Get("play").GetComponent<DialogButton>().SetDisable(false);
-		Do("drag play 0 0 0.2");
+		Engine.touches.Add(new Touch { position = new Vector2(480, 384), phase = TouchPhase.Began });
+		Engine.touches.Add(new Touch { position = new Vector2(900, 100), phase = TouchPhase.Began, fingerId = 1 });
+		Do("wait 0.03");
+		Engine.touches[0] = new Touch { position = new Vector2(480, 384), phase = TouchPhase.Stationary };
+		Engine.touches[1] = new Touch { position = new Vector2(900, 100), phase = TouchPhase.Ended, fingerId = 1 };
+		Do("wait 0.03");
 		Assert.Contains("[sound] buttonClick", Log);
+		Assert.Equal("MainMenuScene", Scene);
+		Engine.touches.RemoveAt(1);
+		Engine.touches[0] = new Touch { position = new Vector2(480, 384), phase = TouchPhase.Ended };
+		Do("wait 0.03");
 		Assert.Equal("LevelSelection", Scene);
 	}
 

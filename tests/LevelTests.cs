@@ -85,6 +85,7 @@ public class LevelTests
 		Assert.False(Active("LevelComplete"));
 		Do("wait 1");
 		Assert.True(Active("LevelComplete"));
+		Assert.Single(Log.Split('\n'), l => l.StartsWith("[ads] showAd 2"));
 		Assert.Contains("[sound] LevelSuccess", Log);
 		Assert.False(Sounding("bgMusic"));
 		Assert.Contains("Applovin Interstitial", Log);

@@ -92,7 +92,9 @@ public class PlayerTests
 		Assert.True(Position("Player").z < -4);
 		Level(1);
 		Application.platform = RuntimePlatform.Android;
-		Do("drag Controls 0 40 1");
+		Engine.touches.Add(new Touch { position = new Vector2(120, 136), phase = TouchPhase.Began });
+		Engine.mousePosition = new Vector3(800, 300, 0);
+		Do("wait 1");
 		Assert.True(Position("Player").z > 0.5f);
 	}
 
@@ -107,6 +109,24 @@ public class PlayerTests
 		Do("wait 0.1");
 		Assert.Equal(0.25f, Position("Player").z, 1);
 		Assert.Equal("idle", Clip("Player"));
+	}
+
+	[Fact]
+	public void TouchJoystickFollowsItsOwnFingerAmongOthers()
+	{
+		Level(2);
+		Engine.touches.Add(new Touch { position = new Vector2(800, 300), phase = TouchPhase.Began });
+		Engine.touches.Add(new Touch { position = new Vector2(120, 136), phase = TouchPhase.Began, fingerId = 1 });
+		Do("wait 0.5");
+		Engine.touches.RemoveAt(0);
+		Do("wait 0.5");
+		Assert.Equal("walk", Clip("Player"));
+		Assert.Equal(0.5f, Position("Player").z, 1);
+		Engine.touches.Add(new Touch { position = new Vector2(100, 400), phase = TouchPhase.Began, fingerId = 2 });
+		Engine.touches.RemoveAt(0);
+		Do("wait 0.5");
+		Assert.Equal("idle", Clip("Player"));
+		Assert.Equal(0.5f, Position("Player").z, 1);
 	}
 
 	[Fact]

@@ -181,6 +181,8 @@ namespace UnityEngine
 			if (r.Advance()) routines.Add(r);
 		}
 
+		public void StopAllCoroutines() { routines.Clear(); }
+
 		public static void print(object message) { Debug.Log(message); }
 	}
 
