@@ -46,15 +46,14 @@ public class ElephantMovement : MonoBehaviour {
 			isBite = false;			
 			mAudioScript.playMusic(1);	
 			
-			if(!DeathTrue){			
-				this.gameObject.animation.Play("attack");			
-			}
+			this.gameObject.animation.Play("attack");			
 			
 			Invoke("BiteAgain",4);		
 		
 		}
-		if(isDeerRun && !DeathTrue){
-			this.GetComponent<NavMeshAgent>().destination = EnemyHuntPos.position;
+		if(isDeerRun){
+			// The agent is disabled at death, so a dead elephant no longer slides toward the hunt point.
+			if(!DeathTrue) this.GetComponent<NavMeshAgent>().destination = EnemyHuntPos.position;
 			
 			// The run clip waits for a bite's attack clip to end, so the bite shows and drains health.
 			if(!nowalk && !this.gameObject.animation.IsPlaying("attack")){
