@@ -21,7 +21,7 @@ using UnityEngine;
 		start_paused_seconds = 0;
 		paused_seconds = 0;
 		isPaused=false;
-		start = (double)Time.timeSinceLevelLoad;
+		start = Time.timeSinceLevelLoad;
 		startTime = 0;
 	}
 	public void Stop()
@@ -40,7 +40,7 @@ using UnityEngine;
 		{
 			reset();
 			startTime = 0;
-			start = (double)Time.timeSinceLevelLoad;	
+			start = Time.timeSinceLevelLoad;	
 			isStarted=true;
 			isPaused=false;
 			return;
@@ -48,14 +48,14 @@ using UnityEngine;
 	}
 	public void pause ()
 	{
-		start_paused_seconds = (double)Time.timeSinceLevelLoad;
+		start_paused_seconds = Time.timeSinceLevelLoad;
 		isPaused = true;
 	}
 	public void resume()
 	{
 		isPaused = false;
 		// Must follow pause, because start_paused_seconds is only set there.
-		paused_seconds += (double)Time.timeSinceLevelLoad - start_paused_seconds;
+		paused_seconds += Time.timeSinceLevelLoad - start_paused_seconds;
 	}
 	public void SetTimeDuration(float t)
 	{
@@ -65,8 +65,8 @@ using UnityEngine;
 	public void Increment(float t)
 	{
 		// Moving start later shrinks elapsed time; moving it past the current time resets instead.
-		start+=(double)t;
-		if(start > (double)Time.timeSinceLevelLoad)
+		start+=t;
+		if(start > Time.timeSinceLevelLoad)
 		{
 			reset();
 		}
@@ -74,7 +74,7 @@ using UnityEngine;
 	
 	public void Decrement(float t)
 	{
-		start-=(double)t;
+		start-=t;
 		if(start<0)
 		{
 			reset();
@@ -85,7 +85,7 @@ using UnityEngine;
 	{
 		if(!isPaused && isStarted)
 		{
-			seconds = (double)Time.timeSinceLevelLoad - start - paused_seconds;	
+			seconds = Time.timeSinceLevelLoad - start - paused_seconds;	
 			return (int)seconds;
 		}
 		else
@@ -99,7 +99,7 @@ using UnityEngine;
 	{
 		if(!isPaused && isStarted)
 		{
-			seconds = (double)Time.timeSinceLevelLoad - start - paused_seconds;	
+			seconds = Time.timeSinceLevelLoad - start - paused_seconds;	
 			return (float)seconds;
 		}
 		else
@@ -111,7 +111,7 @@ using UnityEngine;
 	{
 		if(!isPaused && isStarted)
 		{
-			seconds = (double)Time.timeSinceLevelLoad - start - paused_seconds;	
+			seconds = Time.timeSinceLevelLoad - start - paused_seconds;	
 			// With a delay of 2, this is true at the first check 2 seconds or more after the
 			// previous true.
 			if(seconds - startTime >= timeDelay)
