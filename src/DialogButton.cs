@@ -67,7 +67,7 @@ public class DialogButton : MonoBehaviour {
 		px = transform.localScale.x;
 		py = transform.localScale.y;
 		
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 		
 	}
 	

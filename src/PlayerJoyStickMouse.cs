@@ -42,7 +42,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			for(int i = 0 ; i < Input.touchCount ; i++){ // qqbys
 				if(guiTexture!=null){ // qqbys
 					if(guiTexture.HitTest(Input.GetTouch(i).position) && !isJoyStickTouched){ // qqbys
-						TouchPosition = (Vector3)Input.GetTouch(i).position; // qqbys
+						TouchPosition = Input.GetTouch(i).position; // qqbys
 						isJoyStickTouched = true; // qqbys
 						fingerId = Input.GetTouch(i).fingerId; // qqbys
 					} // qqbys
