@@ -270,11 +270,8 @@ public class DialogButton : MonoBehaviour {
   float height = Screen.height;
 
   		float x1 = transform.localScale.x;
-  		float y1 = transform.localScale.y;
  		
 		float newscaleX = x1 * DefaultScreenHeight / DefaultScreenWidth * width / height;
-		// Only x scale is ever applied; newscaleY is computed and left unused.
-		float newscaleY = y1 * DefaultScreenWidth / DefaultScreenHeight * width / height;
  
   //Do new scale
   if (MultiresScale)

@@ -73,8 +73,7 @@ public class ElephantMovement : MonoBehaviour {
 			
 			// Bar scale is health over 100, e.g. 60 health gives 0.6; below zero the red bar is
 			// hidden.
-			float mhealth = Health;
-			mhealth = mhealth/100;
+			float mhealth = Health/100;
 			if(mhealth < 0){
 			
 				Red.SetActive(false);

@@ -12,14 +12,12 @@ public class HealthLook : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	float turn = mainCamera.transform.localEulerAngles.y - camX;
 	// Billboard that faces the main camera and grows with distance so it keeps a steady on-screen
 	// size.
 	transform.LookAt(mainCamera.transform);
-	float size = sizeOffset;
 	float distance = (transform.position - mainCamera.transform.position).magnitude;
 	// sizeOffset is the divisor, so it must be nonzero.
-	transform.localScale = new Vector3(distance/ size, distance/ size, distance / size);
+	transform.localScale = new Vector3(distance/ sizeOffset, distance/ sizeOffset, distance / sizeOffset);
 	// Height follows the root's first child plus yOffset.
 	float localY = transform.root.GetChild (0).localPosition.y + yOffset;
 	

@@ -114,8 +114,7 @@ public class MainScript : MonoBehaviour {
 				ConsoliPELDERIXUtills.showAd(2); // 1bbfr1
 				TargetTime = 0.0f; // bruex
 			} // bruex
-			string time = ToHoursMinutesSeconds(TargetTime); // bruex
-			TimeText.text = time.ToString(); // bruex
+			TimeText.text = ToHoursMinutesSeconds(TargetTime); // bruex
 		} // bruex
 	}
 	/// <summary>
@@ -218,14 +217,8 @@ public class MainScript : MonoBehaviour {
 	string ToHoursMinutesSeconds(float seconds){ // bruex
 		//devide two values seconds and 60 store remender to a variable
 		float remender = seconds % 60; // bruex
-		float millis = (remender*1000); // bruex
-		millis = millis%100; // bruex
 		// devide two number and store it to int
 		int mins = (int)seconds / 60; // bruex
-		int hours = mins / 60; // bruex
-		
-		string milSec = " "; // bruex
-		milSec = ":"; // bruex
 		return ToDualDigit (mins) +":"+ ToDualDigit ((int)remender);// bruex
 	} // bruex
 	/// <summary>
@@ -234,14 +227,8 @@ public class MainScript : MonoBehaviour {
 	string ToMinutesSeconds(float seconds){ // bruex
 		//devide two values seconds and 60 store remender to a variable
 		float remender = seconds % 60; // bruex
-		float millis = (remender*1000); // bruex
-		millis = millis%100; // bruex
 		// devide two number and store it to int
 		int mins = (int)seconds / 60; // bruex
-		int hours = mins / 60; // bruex
-		
-		string milSec = " "; // bruex
-		milSec = ":"; // bruex
 		if(ToDualDigit ((int)remender).Equals("00")) // bruex
 			return  ToDualDigit (mins) + " Mintues"; // bruex
 		else // bruex
@@ -255,6 +242,6 @@ public class MainScript : MonoBehaviour {
 		if(value < 10) // ex20f
 			return "0"+value; // ex20f
 		
-		return string.Empty+value; // ex20f
+		return value.ToString(); // ex20f
 	} // ex20f
 }

@@ -11,7 +11,6 @@ public class ObjectiveDialogButtons : MonoBehaviour {
 	private AudioScript mAudioScript;
 	private GameObject btnClick;// 56sgp
 	// Use this for initialization
-	// Use this for initialization
 	void Start () {// 56sgp
 			mAudioScript = GameObject.Find("HudCamera").GetComponent<AudioScript>();// 56sgp
 		if (OK != null) {// 56sgp

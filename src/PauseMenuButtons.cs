@@ -64,7 +64,6 @@ public class PauseMenuButtons : MonoBehaviour {
 	void resumeUpClickListener (GameObject sender) { // 1bbfr1
 		Time.timeScale = 1; // 1bbfr1
 		StaticVariables.game_Pause = false; // 1bbfr1
-		int selectedEffectsMode = PlayerPrefs.GetInt("sound"); // 1bbfr1
 		PauseObj.SetActive (false); // 1bbfr1
 		Controls.SetActive (true); // 1bbfr1
 	} // 1bbfr1

@@ -36,7 +36,6 @@ public class PlayerJoyStick : MonoBehaviour {
 		AnimationClipsIdle = new string[3]{ "idle","idle","idle"}; // yn87e
 		AnimationClipsWalk = new string[3]{ "walk","run","walk"}; // yn87e
 			mAudioScript = GameObject.Find("HudCamera").GetComponent<AudioScript>();
-		controller = player.GetComponent<CharacterController>();
 	} // yn87e
 	
 	// Update is called once per frame // yn87e

@@ -30,7 +30,6 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 		AnimationClipsIdle = new string[3]{ "idle","idle","idle"}; // sym5o
 		AnimationClipsWalk = new string[3]{ "walk","run","walk"}; // sym5o
 			mAudioScript = GameObject.Find("HudCamera").GetComponent<AudioScript>();
-		controller = player.GetComponent<CharacterController>();
 	} // sym5o
 	int fingerId ; // qqbys 
 	// Update is called once per frame

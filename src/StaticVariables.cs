@@ -49,7 +49,6 @@ public class StaticVariables
 		NoofAnimalsDied=0;
 		mHealth=100;
 		TigerAttack=false;
-		NoofAnimalsDied=0;
 		game_Pause=false;
 		isCameraMove=true;
 	}

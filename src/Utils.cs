@@ -39,15 +39,13 @@ public class Utils
 		Vector3 temp = vect;
 		// Scales x by the screen aspect over 800x480's 1.667; at 16:9, x grows by about 6.7%.
 		temp.x = vect.x*480/800*((float)Screen.width/(float)Screen.height);
-		return (temp);
+		return temp;
 	}
 	public static void makeMultiresObject (Transform obj)
 	{
 		float width = obj.localScale.x;
-		float height = obj.localScale.y;
 		// Width is scaled by the aspect over 960x640's 1.5; at 16:9 the factor is about 1.19.
 		float mulx = (width*640/960*((float)Screen.width/(float)Screen.height));
-		float muly = (height*960/640*((float)Screen.width/(float)Screen.height));
 		obj.localScale = new Vector3(mulx,obj.localScale.y,obj.localScale.z);
 		float posx = (obj.localPosition.x*640/960*((float)Screen.width/(float)Screen.height));
 		obj.localPosition = new Vector3(posx,obj.localPosition.y,obj.localPosition.z);
@@ -55,19 +53,16 @@ public class Utils
 	public static float getMultiObjectX (Transform obj)
 	{
 		float width = obj.localScale.x;
-		float mulx = (width*640/960*((float)Screen.width/(float)Screen.height));
-		return mulx;
+		return width*640/960*((float)Screen.width/(float)Screen.height);
 	}
 	public static float getMultiObjectY (Transform obj)
 	{
 		float height = obj.localScale.y;
-		float muly = (height*960/640*((float)Screen.width/(float)Screen.height));
-		return muly;	
+		return height*960/640*((float)Screen.width/(float)Screen.height);
 	}
 	public static float getMultiObjPosX (float x)
 	{
-		float posx = (x*640/960*((float)Screen.width/(float)Screen.height));
-		return posx;
+		return x*640/960*((float)Screen.width/(float)Screen.height);
 		
 	}
 	public static bool isInternetConnected ()
