@@ -71,12 +71,12 @@ public class AudioScript : MonoBehaviour
     /// camera move, 9 animal sound, 10 and 15 crash, 11 wild death, -1 restart background. Other
     /// codes do nothing, and nothing plays while soundsEnabled is false.
     /// </summary>
-    public void playMusic(int animation)
+    public void playMusic(int code)
     {
 
         if (StaticVariables.soundsEnabled)
         {
-            if (animation == 0)
+            if (code == 0)
             {
                 // The isPlaying check stops repeated calls from restarting a clip that is already
                 // sounding.
@@ -86,7 +86,7 @@ public class AudioScript : MonoBehaviour
                 }
               
             }
-            else if (animation == 1)
+            else if (code == 1)
             {
                 if (!LionDeathSource.isPlaying)
                 {
@@ -94,7 +94,7 @@ public class AudioScript : MonoBehaviour
                 }
                
             }
-            else if (animation == 3)
+            else if (code == 3)
             {
                 if (!LionAttackSource.isPlaying)
                 {
@@ -102,7 +102,7 @@ public class AudioScript : MonoBehaviour
                 }
                
             }
-            else if (animation == 4)
+            else if (code == 4)
             {
                 if (!InitialSoundSource.isPlaying)
                 {
@@ -110,14 +110,14 @@ public class AudioScript : MonoBehaviour
                 }
                
             }
-            else if (animation == 2)
+            else if (code == 2)
             {
                 if (!LionEatingSource.isPlaying)
                 {
                     LionEatingSource.Play();
                 }
             }
-            else if (animation == -1)
+            else if (code == -1)
             {
 
                 // Unlike the other codes, -1 restarts the background music even when it is already
@@ -125,7 +125,7 @@ public class AudioScript : MonoBehaviour
                 bgMusicAudioSource.Play();
                
             }
-            else if (animation == 5)
+            else if (code == 5)
             {
                 if (!cubMoveSource.isPlaying)
                 {
@@ -134,7 +134,7 @@ public class AudioScript : MonoBehaviour
               
 
             }
-            else if (animation == 6)
+            else if (code == 6)
             {
                 if (!LionRoaringSource.isPlaying)
                 {
@@ -143,7 +143,7 @@ public class AudioScript : MonoBehaviour
                 
 
             }
-            else if (animation == 7)
+            else if (code == 7)
             {
                 if (!CameraMoveSource.isPlaying)
                 {
@@ -152,7 +152,7 @@ public class AudioScript : MonoBehaviour
                
 
             }
-            else if (animation == 9)
+            else if (code == 9)
             {
                 if (!AnimalSoundSource.isPlaying)
                 {
@@ -161,7 +161,7 @@ public class AudioScript : MonoBehaviour
                 }
                 
             }
-			else if (animation == 10)
+			else if (code == 10)
             {
 				if (!crashSource1.isPlaying)
                 {
@@ -170,7 +170,7 @@ public class AudioScript : MonoBehaviour
                 }
                 
             }
-			else if (animation == 15)
+			else if (code == 15)
 			{
 				if (!crashSource2.isPlaying)
 				{
@@ -179,7 +179,7 @@ public class AudioScript : MonoBehaviour
 				}
 				
 			}
-			else if (animation == 11)
+			else if (code == 11)
 			{
 				if (!WildDeathSource.isPlaying)
 				{
@@ -192,7 +192,7 @@ public class AudioScript : MonoBehaviour
 
 
         }
-		else if (animation == -2)
+		else if (code == -2)
 		{
 			// Reached only when soundsEnabled is false. With sounds on, -2 matches no branch.
 			bgMusicAudioSource.Stop();
