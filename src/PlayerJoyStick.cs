@@ -68,7 +68,7 @@ public class PlayerJoyStick : MonoBehaviour {
 				// the screen. Otherwise it snaps back and the player idles.
 				if(touchToWatch != -1 && Input.GetTouch(touchToWatch).position.x<Screen.width/4){ // yn87e
 					joyTrans.position = moveJoyStick(); // yn87e
-					moveHorseWithRotation(); // yn87e
+					movePlayerWithRotation(); // yn87e
 				}else{ // yn87e
 					isJoyStickTouched = false; // yn87e
 					joyTrans.position = joystickOrigionalpos; // yn87e
@@ -87,7 +87,7 @@ public class PlayerJoyStick : MonoBehaviour {
 		Vector3 temp = Vector3.ClampMagnitude(new Vector3(x-joystickOrigionalpos.x,y-joystickOrigionalpos.y,0), maxJoyDelta)+ joystickOrigionalpos; // yn87e
 		
 		// Stick up becomes negative x, which turns into forward after the -1 in
-		// moveHorseWithRotation. Sideways becomes z, the turn. The offset is already clamped, so
+		// movePlayerWithRotation. Sideways becomes z, the turn. The offset is already clamped, so
 		// (0.06, 0.08) becomes (0.03, 0.04).
 		joyDelta = new Vector3(-1*(temp.y-joystickOrigionalpos.y),0.0f,temp.x-joystickOrigionalpos.x); // yn87e
 		distanceSpeed = Vector3.Distance(temp,joystickOrigionalpos); // yn87e
@@ -125,7 +125,7 @@ public class PlayerJoyStick : MonoBehaviour {
 	public void runWalkAnim(int animIndexX){ // yn87e
 		player.animation.Play(AnimationClipsWalk[animIndexX]); // yn87e
 	} // yn87e
-	public void moveHorseWithRotation(){ // yn87e
+	public void movePlayerWithRotation(){ // yn87e
 		player.Rotate (player.up * joyDelta.z * speed * 15.0f); // yn87e
 		// Example: stick fully up gives joyDelta.x = -0.05. With playerSpeed 0.5 and speed 3, that
 		// is 0.05*0.5*3*10 = 0.75 units per second forward.

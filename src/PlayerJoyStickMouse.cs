@@ -75,7 +75,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			Vector3 pointer = (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) ? TouchPosition : Input.mousePosition;
 			if(pointer.x<Screen.width/4){ // rnm7p
 				joyTrans.position = moveJoyStick(); // rnm7p
-				moveHorseWithRotation(); // rnm7p
+				movePlayerWithRotation(); // rnm7p
 			}else{ // q6i4p
 				isJoyStickTouched = false; // q6i4p
 				joyTrans.position = joystickOrigionalpos; // q6i4p
@@ -130,7 +130,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 	public void runWalkAnim(int animIndexX){ // sym5o
 		player.animation.Play(AnimationClipsWalk[animIndexX]); // sym5o
 	} // sym5o
-	public void moveHorseWithRotation(){ // sym5o
+	public void movePlayerWithRotation(){ // sym5o
 		// The turn per frame is joyDelta.z * speed * 10 degrees. Movement ignores joyDelta.x and
 		// always follows the player's forward.
 		player.Rotate (player.up * joyDelta.z * speed * 10); // sym5o
