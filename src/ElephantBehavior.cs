@@ -86,9 +86,9 @@ public class ElephantBehavior : MonoBehaviour {
 	{
 		Handheld.Vibrate();
 		StaticVariables.NoofAnimalsDied++;
-		GameObject Foods = (GameObject)Instantiate(Resources.Load("Blood"),gameObject.transform.position,gameObject.transform.rotation);
+		GameObject blood = (GameObject)Instantiate(Resources.Load("Blood"),gameObject.transform.position,gameObject.transform.rotation);
     	// The blood effect is removed after 2 s, before the elephant itself at 4 s.
-    	Destroy(Foods,2f);
+    	Destroy(blood,2f);
 		gameObject.animation.Play("death");
 		StartCoroutine(Normalizing());
 	   Destroy(gameObject,4f);

@@ -22,21 +22,21 @@ public class LevelClickListeners : MonoBehaviour {
 			PlayerPrefs.SetInt("UnlockedLevels",unlockedLevels);
 		}
 		
-		GameObject levelbuttons = GameObject.Find("DarkButtons");
+		GameObject darkButtons = GameObject.Find("DarkButtons");
 		// Hides the first unlockedLevels dark (locked) buttons, so DarkButtons needs at least that
 		// many children.
 		for (int i=0; i<unlockedLevels; i++) {
-			GameObject currentLevelButton = levelbuttons.transform.GetChild(i).gameObject;
+			GameObject currentLevelButton = darkButtons.transform.GetChild(i).gameObject;
 			if(i < unlockedLevels) {
 				currentLevelButton.SetActive(false);
 			}
 		}
 
-		GameObject levelbuttons1 = GameObject.Find("BrightButtons");
+		GameObject brightButtons = GameObject.Find("BrightButtons");
 		// Shows bright buttons only for unlocked levels, so BrightButtons needs at least 9
 		// children.
 		for (int i=0; i<9; i++) {
-			GameObject currentLevelButton = levelbuttons1.transform.GetChild(i).gameObject;
+			GameObject currentLevelButton = brightButtons.transform.GetChild(i).gameObject;
 			if(i < unlockedLevels) {
 				continue;
 			}

@@ -81,12 +81,12 @@ public class MainScript : MonoBehaviour {
 		// then stops the countdown, and keeps the win from being handled again on later frames.
 		if (StaticVariables.mHealth > 0 && DeerDied <= StaticVariables.NoofAnimalsDied && TargetTime>0 && !TimePause) { // bruex
 			TimePause = true; // bruex
-			int SelectedLevel2 = PlayerPrefs.GetInt ("SelectedLevel")+1;
-			int UnlockedLevel2 = PlayerPrefs.GetInt ("UnlockedLevels");
+			int nextLevel = PlayerPrefs.GetInt ("SelectedLevel")+1;
+			int unlockedLevels = PlayerPrefs.GetInt ("UnlockedLevels");
 			// Unlocking only moves forward and stops at 9. Example: selected level 3 gives 4, so a
 			// stored 2 becomes 4 and a stored 6 stays 6.
-			if (SelectedLevel2 <= 9 && UnlockedLevel2 < SelectedLevel2) {
-				PlayerPrefs.SetInt ("UnlockedLevels", SelectedLevel2);
+			if (nextLevel <= 9 && unlockedLevels < nextLevel) {
+				PlayerPrefs.SetInt ("UnlockedLevels", nextLevel);
 			}
 			StartCoroutine(WaitAttackAnim()); // bruex
 		} // bruex
