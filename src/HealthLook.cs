@@ -3,11 +3,9 @@ using UnityEngine;
 public class HealthLook : MonoBehaviour {
 	public float yOffset = 0, sizeOffset = 0;
 	private Camera mainCamera;
-	float camX;
 	// Use this for initialization
 	void Start () {
 		mainCamera = GameObject.Find("MainCamera").camera;
-		camX = mainCamera.transform.localEulerAngles.y;
 	}
 	
 	// Update is called once per frame
